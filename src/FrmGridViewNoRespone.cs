@@ -106,10 +106,10 @@ namespace WindowsFormsApplication1
             table.Rows.Add(7, 5, "CSS", DateTime.Now, "web");
             table.Rows.Add(8, 5, "HTML", DateTime.Now, "web");
 
-            // Each pass adds one parent and three children, so i runs 9, 13, … 9997: 2498 passes
+            // Each pass adds one parent and three children, so i runs 11, 15, … 9999: 2498 passes
             // and 9992 rows, plus the ten rows above. i % 9 spreads them over the groups web0 to
             // web8.
-            for (int i = 9; i < 10000; i = i + 4)
+            for (int i = 11; i < 10000; i = i + 4)
             {
                 string s = (i % 9).ToString();
                 table.Rows.Add(i, 0, "Web" + s, DateTime.Now, "web" + s);
