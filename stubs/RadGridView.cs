@@ -79,11 +79,13 @@ namespace Telerik.WinControls.UI
                     HashSet<object> ids = new HashSet<object>(rows.Select(r => r[id]));
                     topRows = rows.Where(r => !ids.Contains(r[parentId]));
                 }
+                string[] fields = this.list.Columns.Cast<ColumnHeader>().Select(c => (string)c.Tag).ToArray();
                 ColumnHeader groupColumn = this.GroupDescriptors.Expression == null ? null : this.list.Columns[this.GroupDescriptors.Expression];
+                string groupField = groupColumn == null ? null : (string)groupColumn.Tag;
                 Dictionary<object, ListViewGroup> groups = new Dictionary<object, ListViewGroup>();
-                if (groupColumn != null)
+                if (groupField != null)
                 {
-                    foreach (object value in rows.Select(r => r[(string)groupColumn.Tag]).Distinct().OrderBy(v => v))
+                    foreach (object value in rows.Select(r => r[groupField]).Distinct().OrderBy(v => v))
                     {
                         groups[value] = this.list.Groups.Add(null, groupColumn.Text + ": " + value);
                     }
@@ -91,9 +93,9 @@ namespace Telerik.WinControls.UI
                 List<ListViewItem> items = new List<ListViewItem>();
                 void Add(DataRow row, int depth)
                 {
-                    string[] cells = this.list.Columns.Cast<ColumnHeader>().Select(c => Convert.ToString(row[(string)c.Tag])).ToArray();
+                    string[] cells = fields.Select(f => Convert.ToString(row[f])).ToArray();
                     cells[0] = new string(' ', 4 * depth) + cells[0];
-                    items.Add(new ListViewItem(cells, groupColumn == null ? null : groups[row[(string)groupColumn.Tag]]));
+                    items.Add(new ListViewItem(cells, groupField == null ? null : groups[row[groupField]]));
                     if (children != null)
                     {
                         foreach (DataRow child in children[row[id]])
